@@ -924,6 +924,8 @@ namespace StreamGuard1.forms
             textSummaryOk.Text = nbrOk.ToString();
             textSummaryNa.Text = nbrNa.ToString();
             textSummaryErr.Text = nbrErr.ToString();
+            // A new row colour is not repainted by itself under Mono.
+            dgvSummary.Invalidate();
 
             // The blink timer runs only while there is at least one error or retest. When that
             // count drops to zero, the error picture and text box are put back to their normal
