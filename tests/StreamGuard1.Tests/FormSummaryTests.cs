@@ -24,13 +24,18 @@ namespace StreamGuard1.Tests
     {
         private readonly TcpListener upServer = new TcpListener(IPAddress.Loopback, 0);
         private readonly int upPort;
-        private readonly int downPort = freePort();
+        private readonly int downPort;
         private FormSummary form;
 
         public FormSummaryTests()
         {
             upServer.Start();
             upPort = ((IPEndPoint) upServer.LocalEndpoint).Port;
+            // a port where nothing listens
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            downPort = ((IPEndPoint) silent.LocalEndpoint).Port;
+            silent.Stop();
         }
 
         public void Dispose()

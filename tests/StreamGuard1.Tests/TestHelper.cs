@@ -59,16 +59,6 @@ namespace StreamGuard1.Tests
                                "<licenseType>" + licenseType + "</licenseType><licenseCount>5</licenseCount></license>");
         }
 
-        // a port where nothing listens
-        public static int freePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint) listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         // the summary window, shown as Program shows it behind the license check
         public static FormSummary openSummary(bool autoStart = false, string licenseType = "EVALUATION")
         {

@@ -1,11 +1,10 @@
 using System;
 using System.Xml;
 using StreamGuard1.constants;
-using StreamGuard1.util;
 
 namespace StreamGuard1.model.configuration 
 {
-    public class Configuration : Base
+    public class Configuration
     {
         // the file the configuration was read from, and is written back to
         private String fileName;
