@@ -42,6 +42,9 @@ namespace StreamGuard1.forms
         private Point mousePoint;
         private ToolTip toolTip;
         private Hashtable lastNotificationStreamServer;
+        // held while a batch runs or the tests are started or stopped, so the UI thread and the
+        // job timer's thread never change the players and the queue at once
+        private readonly object testLock = new object();
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -178,7 +181,9 @@ namespace StreamGuard1.forms
             blinkTimer = new Timer(1000);
             blinkTimer.Elapsed += OnBlinkTimer;
             // The network check timer only exists when network checking is enabled. In that case
-            // networkConnectionScore keeps the last value set by OnNetworkCheckTimer.
+            // networkConnectionScore keeps the last value set by OnNetworkCheckTimer; until the
+            // first ping, and without network checking, the network counts as healthy.
+            networkConnectionScore = 100;
             if (configuration.NetworkCheckSettings.NetworkCheckEnabled)
             {
                 networkCheckTimer = new Timer(configuration.NetworkCheckSettings.PingInterval*1000);
@@ -348,13 +353,16 @@ namespace StreamGuard1.forms
             // first so that a long run, which can block in waitUntilPlayersReady, never overlaps
             // the next tick. startTest starts it again once the run is over.
             jobTimer.Stop();
-            if (testRunning)
+            lock (testLock)
             {
-                startTest();
-            }
-            else
-            {
-                jobTimer.Stop();
+                if (testRunning)
+                {
+                    startTest();
+                }
+                else
+                {
+                    jobTimer.Stop();
+                }
             }
         }
 
@@ -446,8 +454,11 @@ namespace StreamGuard1.forms
         {
             // The flag is flipped before startTest, so the first run starts at once instead of
             // waiting for the first timer tick.
-            testRunning = !testRunning;
-            startTest();
+            lock (testLock)
+            {
+                testRunning = !testRunning;
+                startTest();
+            }
             manageTestButtons();
         }
 
@@ -526,17 +537,21 @@ namespace StreamGuard1.forms
         {
             // Players still holding a job are stopped, marked N/A and put back at the front of the
             // queue, so they are tested first when tests are started again.
-            testRunning = !testRunning;
-            for (int i = 0; i < mediaPlayers.Count; i++)
+            // A batch that the job timer is running is finished first.
+            lock (testLock)
             {
-                var player = (MediaPlayer) mediaPlayers[i];
-                if (player.JobItem != null)
+                testRunning = !testRunning;
+                for (int i = 0; i < mediaPlayers.Count; i++)
                 {
-                    player.Player.Ctlcontrols.stop();
-                    configuration.StreamSettings.reportStatus(player.JobItem, "N/A");
-                    queue.addToTop(player.JobItem);
-                    // Clearing JobItem marks the player as free for the next run.
-                    player.JobItem = null;
+                    var player = (MediaPlayer) mediaPlayers[i];
+                    if (player.JobItem != null)
+                    {
+                        player.Player.Ctlcontrols.stop();
+                        configuration.StreamSettings.reportStatus(player.JobItem, "N/A");
+                        queue.addToTop(player.JobItem);
+                        // Clearing JobItem marks the player as free for the next run.
+                        player.JobItem = null;
+                    }
                 }
             }
 

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using StreamGuard1.constants;
 using StreamGuard1.forms;
@@ -75,7 +76,8 @@ namespace StreamGuard1.Tests
         [Fact]
         public void startTestsRecordsOkForAListeningServerAndErrForASilentOne()
         {
-            writeConfiguration(upPort, downPort);
+            // with the network check off, the score counts as healthy
+            writeConfiguration(upPort, downPort, minimumHealthScore: 100);
             form = openSummary();
             using (var smtp = new SmtpListener())
             {
@@ -117,6 +119,24 @@ namespace StreamGuard1.Tests
             Assert.Same(jobs[0], form.Queue.getFirstItem());
             Assert.True(pump(() => counts()[1] == "3"));
             Assert.True(control<Button>(form, "btnStartTests").Visible);
+        }
+
+        [Fact]
+        public void stopWhileTheTimersBatchMailsAnAlertWaitsForItAndQueuesEachJobOnce()
+        {
+            writeConfiguration(upPort, downPort);
+            form = openSummary(autoStart: true);
+            // a mail server that never answers holds the second batch in the alert for the silent server
+            var stalledSmtp = new TcpListener(IPAddress.Loopback, 2525);
+            stalledSmtp.Start();
+            Assert.True(pump(stalledSmtp.Pending, 15));
+            new Thread(() => { Thread.Sleep(500); stalledSmtp.Stop(); }).Start();
+
+            click("stopTestsToolStripMenuItem");
+
+            Assert.False(form.TestRunning);
+            Assert.All(form.MediaPlayers.Cast<MediaPlayer>(), player => Assert.Null(player.JobItem));
+            Assert.Equal(3, form.Queue.getCount());
         }
 
         [Fact]
