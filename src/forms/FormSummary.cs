@@ -170,7 +170,7 @@ namespace StreamGuard1.forms
 
 
             //Read the configuration file.
-            configuration = new Configuration(ConfigurationSettings.AppSettings["configurationFile"]);
+            configuration = new Configuration(ConfigurationSettings.AppSettings[Constants.CONFIGURATION_FILE]);
 
             queue.addList(createJobs(configuration));
             // The interval is in milliseconds. A TestDuration of 30 seconds gives 30000 ms, which
@@ -547,7 +547,7 @@ namespace StreamGuard1.forms
                     if (player.JobItem != null)
                     {
                         player.Player.Ctlcontrols.stop();
-                        configuration.StreamSettings.reportStatus(player.JobItem, "N/A");
+                        configuration.StreamSettings.reportStatus(player.JobItem, Constants.STATUS_NA);
                         queue.addToTop(player.JobItem);
                         // Clearing JobItem marks the player as free for the next run.
                         player.JobItem = null;
@@ -617,7 +617,7 @@ namespace StreamGuard1.forms
                 if (mediaPlayer.JobItem != null)
                 {
                     // we are recovering from an error so send out a recovery email notification
-                    if (configuration.StreamSettings.getPreviousState(mediaPlayer.JobItem).Equals("ERR"))
+                    if (configuration.StreamSettings.getPreviousState(mediaPlayer.JobItem).Equals(Constants.STATE_ERR))
                     {
                         if (mediaPlayer.Player.playState == WMPLib.WMPPlayState.wmppsPlaying)
                         {
@@ -693,7 +693,7 @@ namespace StreamGuard1.forms
                 mediaPlayer.JobItem = jobItem;
       
                 // do reporting
-                configuration.StreamSettings.reportStatus(jobItem, "TESTING");
+                configuration.StreamSettings.reportStatus(jobItem, Constants.STATUS_TESTING);
             }
 
             updateSummary();
@@ -898,29 +898,29 @@ namespace StreamGuard1.forms
                                                                           ? ""
                                                                           : protocol.LastChecked.ToString();
 
-                            if (protocol.Status.Equals("OK"))
+                            if (protocol.Status.Equals(Constants.STATUS_OK))
                             {
                                 dgvSummary.Rows[counter].DefaultCellStyle.BackColor = MessageConstants.COLOR_OK;
                                 ++nbrOk;
                             }
-                            else if (protocol.Status.Equals("N/A"))
+                            else if (protocol.Status.Equals(Constants.STATUS_NA))
                             {
                                 dgvSummary.Rows[counter].DefaultCellStyle.BackColor = MessageConstants.COLOR_NA;
                                 ++nbrNa;
                             }
-                            else if (protocol.Status.Equals("ERR"))
+                            else if (protocol.Status.Equals(Constants.STATUS_ERR))
                             {
                                 dgvSummary.Rows[counter].DefaultCellStyle.BackColor = MessageConstants.COLOR_ERR;
                                 ++nbrErr;
                             }
-                            else if (protocol.Status.Equals("TESTING"))
+                            else if (protocol.Status.Equals(Constants.STATUS_TESTING))
                             {
                                 // A stream being tested has no result yet, so it counts towards
                                 // the N/A total, not OK or ERR.
                                 dgvSummary.Rows[counter].DefaultCellStyle.BackColor = MessageConstants.COLOR_TESTING;
                                 ++nbrNa;
                             }
-                            else if (protocol.Status.Equals("RETEST"))
+                            else if (protocol.Status.Equals(Constants.STATUS_RETEST))
                             {
                                 // A stream marked for retest counts towards the error total, so
                                 // the error counter keeps blinking until it passes.
@@ -985,7 +985,7 @@ namespace StreamGuard1.forms
         {
             // The settings dialog works on a freshly loaded copy of the configuration file. The
             // configuration already in use by this form is not changed.
-            var configuration2 = new Configuration(ConfigurationSettings.AppSettings["configurationFile"]);
+            var configuration2 = new Configuration(ConfigurationSettings.AppSettings[Constants.CONFIGURATION_FILE]);
             var formSettings = new FormSettings();
             formSettings.Configuration = configuration2;
             formSettings.loadConfigurationToControls();
