@@ -583,8 +583,9 @@ namespace StreamGuard1.forms
                 ((ISupportInitialize) (player)).BeginInit();
                 // Players are stacked 180 px apart, each 160 px tall. Player 3 sits at y = 16 +
                 // 2*180 = 376.
-                player.Location = new Point(8, 16 + ((i - 1)*180));
-                player.Size = new Size(160, 160);
+                player.Location = new Point(UiConstants.DEFAULT_PLAYER_LOCATION_X_MARGIN,
+                    UiConstants.DEFAULT_PLAYER_LOCATION_Y_MARGIN + ((i - 1)*UiConstants.DEFAULT_PLAYER_LOCATION_Y_GAP));
+                player.Size = new Size(UiConstants.DEFAULT_PLAYER_SIZE_HORIZONTAL, UiConstants.DEFAULT_PLAYER_SIZE_VERTICAL);
                 // The ActiveX state is loaded from the form resources under the player's name.
                 player.OcxState = ((AxHost.State) (resources.GetObject(player.Name + ".OcxState")));
                 ((ISupportInitialize) (player)).EndInit();
