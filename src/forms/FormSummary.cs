@@ -258,25 +258,25 @@ namespace StreamGuard1.forms
 
             // The prefixes are tested from most specific to least. A URL that matches none of them
             // gets an empty protocol type.
-            if (url.StartsWith("mmst"))
+            if (url.StartsWith(XmlConstants.PROTOCOL_MMST))
             {
-                protocolType = "mmst";
+                protocolType = XmlConstants.PROTOCOL_MMST;
             }
-            else if (url.StartsWith("mmsu"))
+            else if (url.StartsWith(XmlConstants.PROTOCOL_MMSU))
             {
-                protocolType = "mmsu";
+                protocolType = XmlConstants.PROTOCOL_MMSU;
             }
-            else if (url.StartsWith("rtspt"))
+            else if (url.StartsWith(XmlConstants.PROTOCOL_RTSPT))
             {
-                protocolType = "rtspt";
+                protocolType = XmlConstants.PROTOCOL_RTSPT;
             }
-            else if (url.StartsWith("rtspu"))
+            else if (url.StartsWith(XmlConstants.PROTOCOL_RTSPU))
             {
-                protocolType = "rtspu";
+                protocolType = XmlConstants.PROTOCOL_RTSPU;
             }
-            else if (url.StartsWith("http"))
+            else if (url.StartsWith(XmlConstants.PROTOCOL_HTTP))
             {
-                protocolType = "http";
+                protocolType = XmlConstants.PROTOCOL_HTTP;
             }
 
             JobItem jobItem = new JobItem(servername, channelname, protocolType, url);

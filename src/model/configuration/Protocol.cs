@@ -73,7 +73,7 @@ namespace StreamGuard1.model.configuration
 
         public String getFullUrl()
         {
-            return this.protocolType + "://" + this.Owner.Owner.ServerFqdn + this.Owner.ChannelUri;
+            return this.protocolType + Constants.URL_DELIMETER + this.Owner.Owner.ServerFqdn + this.Owner.ChannelUri;
         }
     }
 }
