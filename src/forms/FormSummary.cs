@@ -245,7 +245,6 @@ namespace StreamGuard1.forms
         {
             var point = dgvSummary.PointToClient(mousePoint);
             int rowIndex = dgvSummary.HitTest(point.X, point.Y).RowIndex;
-            int columnIndex = dgvSummary.HitTest(point.X, point.Y).ColumnIndex;
             if (rowIndex < 0)
             {
                 return;
@@ -689,7 +688,7 @@ namespace StreamGuard1.forms
             while (getNumberOfPlayersAvailable(mediaPlayers) > 0 && queue.getCount() > 0)
             {
                 var mediaPlayer = getFirstAvailablePlayer(mediaPlayers);
-                var jobItem = (JobItem) queue.getFirstItem();
+                var jobItem = queue.getFirstItem();
                 mediaPlayer.Player.URL = jobItem.Url;
                 mediaPlayer.JobItem = jobItem;
       

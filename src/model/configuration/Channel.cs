@@ -67,7 +67,7 @@ namespace StreamGuard1.model.configuration
                         this.protocols = new ArrayList();
                         for (int j = 0; j < xmlNode.ChildNodes.Count; j++)
                         {
-                            Protocol protocol = new Protocol(xmlNode.ChildNodes[j].Name,(xmlNode.ChildNodes[j].InnerText.Equals(XmlConstants.YES)) ? true : false);
+                            Protocol protocol = new Protocol(xmlNode.ChildNodes[j].Name,xmlNode.ChildNodes[j].InnerText.Equals(XmlConstants.YES));
                             protocol.Owner = this;
                             protocols.Add(protocol);
                         }
