@@ -383,7 +383,7 @@ namespace StreamGuard1.forms
             jobTimer.Start();
         }
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void textSummaryOk_TextChanged(object sender, EventArgs e)
         {
         }
 
@@ -821,7 +821,7 @@ namespace StreamGuard1.forms
             }
         }
 
-        private void panel1_Paint(object sender, PaintEventArgs e)
+        private void panelMediaPlayers_Paint(object sender, PaintEventArgs e)
         {
         }
 
@@ -985,9 +985,9 @@ namespace StreamGuard1.forms
         {
             // The settings dialog works on a freshly loaded copy of the configuration file. The
             // configuration already in use by this form is not changed.
-            var configuration2 = new Configuration(ConfigurationSettings.AppSettings[Constants.CONFIGURATION_FILE]);
+            var configurationCopy = new Configuration(ConfigurationSettings.AppSettings[Constants.CONFIGURATION_FILE]);
             var formSettings = new FormSettings();
-            formSettings.Configuration = configuration2;
+            formSettings.Configuration = configurationCopy;
             formSettings.loadConfigurationToControls();
             formSettings.StartPosition = FormStartPosition.CenterScreen;
             formSettings.ShowDialog();
@@ -1160,7 +1160,7 @@ namespace StreamGuard1.forms
             this.panelMediaPlayers.Name = "panelMediaPlayers";
             this.panelMediaPlayers.Size = new System.Drawing.Size(200, 625);
             this.panelMediaPlayers.TabIndex = 0;
-            this.panelMediaPlayers.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
+            this.panelMediaPlayers.Paint += new System.Windows.Forms.PaintEventHandler(this.panelMediaPlayers_Paint);
             // 
             // menuStrip1
             // 
@@ -1378,7 +1378,7 @@ namespace StreamGuard1.forms
             this.textSummaryOk.Size = new System.Drawing.Size(44, 24);
             this.textSummaryOk.TabIndex = 5;
             this.textSummaryOk.Text = "0";
-            this.textSummaryOk.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.textSummaryOk.TextChanged += new System.EventHandler(this.textSummaryOk_TextChanged);
             // 
             // pictureSummaryOk
             // 
